@@ -18,11 +18,11 @@ while (Application.loadedLevelName != "scene1")
 	switch (Application.loadedLevelName)
 	{
 		case "MainMenu":
-			MainMenuScript m = level.AddComponent<MainMenuScript>();
+			Main_Menu m = level.AddComponent<Main_Menu>();
 			(m.gSkin, m.backdrop, m.startRect, m.startRect2, m.startRect3, m.startRect4) = (new GUISkin(), backdrop, menu[0], menu[1], menu[2], menu[3]);
 			break;
 		case "Credits":
-			CreditGUI c = level.AddComponent<CreditGUI>();
+			Credits c = level.AddComponent<Credits>();
 			(c.gSkin, c.backdrop, c.intro, c.startOff, c.startRect) = (new GUISkin(), backdrop, new[] { "Evrevia", "made by the Evrevia team" }, 250, menu[3]);
 			frames = 4;
 			break;
@@ -45,7 +45,7 @@ GameObject platform = new GameObject(), gate = new GameObject(), hand = new Game
 platform.AddComponent<PlatformBehaviour>();
 gate.AddComponent<GateBehaviour>().openPos = new Vector3(0, 3, 0);
 hand.AddComponent<HandBehaviour>();
-ZoneEffect zone = camera.AddComponent<ZoneEffect>();
+GreyscaleEffect zone = camera.AddComponent<GreyscaleEffect>();
 (zone.shader, zone.centerX, zone.centerY, zone.radX, zone.radY) = (new Shader { name = "Hidden/ZoneGreyscale" }, 0.5f, 0.5f, 0.3f, 0.2f);
 GameObject[] scene = { platform, gate, PressureButton(platform, 2), PressureButton(gate, 0), hand, camera };
 

@@ -29,18 +29,18 @@ public class Tests
 
 	static T Add<T>() where T : Component, new() => new GameObject().AddComponent<T>();
 
-	static MainMenuScript Menu()
+	static Main_Menu Menu()
 	{
 		Screen.width = 1600;
 		Screen.height = 900;
-		MainMenuScript m = Add<MainMenuScript>();
+		Main_Menu m = Add<Main_Menu>();
 		(m.gSkin, m.backdrop, m.startRect, m.startRect2, m.startRect3, m.startRect4) = (new GUISkin(), new Texture2D(800, 600), rects[0], rects[1], rects[2], rects[3]);
 		return m;
 	}
 
-	static CreditGUI Credits(float startOff, params string[] intro)
+	static Credits Credits(float startOff, params string[] intro)
 	{
-		CreditGUI c = Add<CreditGUI>();
+		Credits c = Add<Credits>();
 		(c.gSkin, c.backdrop, c.intro, c.startOff, c.startRect) = (new GUISkin(), new Texture2D(800, 600), intro, startOff, rects[3]);
 		c.gameObject.SendMessage("Start");
 		return c;
@@ -62,7 +62,7 @@ public class Tests
 	[Fact]
 	public void MainMenuDrawsAndPlayLoadsScene1()
 	{
-		MainMenuScript m = Menu();
+		Main_Menu m = Menu();
 		Screen.showCursor = true;
 		m.gameObject.SendMessage("Start");
 		string drawn = Click(m, rects[0]);
@@ -76,7 +76,7 @@ public class Tests
 	[Fact]
 	public void MenuButtonsLoadTheirLevelsAndTheWebPlayerHasNoQuit()
 	{
-		MainMenuScript m = Menu();
+		Main_Menu m = Menu();
 		Click(m, rects[1]);
 		Assert.Equal("Credits", Application.loadedLevelName);
 		Click(m, rects[2]);
@@ -91,7 +91,7 @@ public class Tests
 	[Fact]
 	public void MissingSkinIsLoggedAndTheMenuStillDraws()
 	{
-		MainMenuScript m = Menu();
+		Main_Menu m = Menu();
 		m.gSkin = null;
 		string drawn = Click(m, rects[0]);
 		Assert.StartsWith("StartMenuGUI: GUI Skin object missing!\n", drawn);
@@ -110,10 +110,12 @@ public class Tests
 	{
 		Screen.showCursor = false;
 		Time.deltaTime = 0.5f;
-		CreditGUI c = Credits(100, "a", "b");
+		Credits c = Credits(100, "a", "b");
+		c.speed = 40;
 		Assert.True(Screen.showCursor);
-		Assert.Contains("Label Rect { x = 0, y = 105, width = 800, height = 20 } 'b'", Click(c, new Rect(-1000, 0, 0, 0)));
-		Assert.Contains("Label Rect { x = 0, y = 70, width = 800, height = 20 } 'a'", Click(c, rects[3]));
+		Event.current = new Event();
+		Assert.Contains("Label Rect { x = 0, y = 100, width = 800, height = 20 } 'b'", Output(() => c.gameObject.SendMessage("OnGUI")));
+		Assert.Contains("Label Rect { x = 0, y = 80, width = 800, height = 20 } 'a'", Click(c, rects[3]));
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
@@ -204,9 +206,9 @@ public class Tests
 	}
 
 	[Fact]
-	public void ZoneEffectHandsItsZoneToTheMaterialAndBlits()
+	public void GreyscaleEffectHandsItsZoneToTheMaterialAndBlits()
 	{
-		ZoneEffect z = Add<ZoneEffect>();
+		GreyscaleEffect z = Add<GreyscaleEffect>();
 		(z.shader, z.centerX, z.centerY, z.radX, z.radY) = (new Shader { name = "zone" }, 1, 2, 3, 4);
 		Assert.Equal("Blit zone\n", Output(() => z.gameObject.SendMessage("OnRenderImage", new RenderTexture(), new RenderTexture())));
 		Material m = (Material)typeof(ImageEffectBase).GetProperty("material", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(z);

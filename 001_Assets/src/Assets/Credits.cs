@@ -2,7 +2,7 @@ using UnityEngine;
 
 [ExecuteInEditMode]
 [System.Serializable]
-public class CreditGUI : MonoBehaviour {
+public class Credits : MonoBehaviour {
 
 	public GUISkin gSkin;
 	public Texture2D backdrop;
@@ -75,7 +75,7 @@ public void OnGUI () {
 
                     if (GUI.Button (startRect, "Quit")) Application.LoadLevel("MainMenu");
     
-off  -= Time.deltaTime * 30;
+if (Event.current.type == EventType.Repaint) off  -= Time.deltaTime * speed;
  for (int i = 0; i < intro.Length; i++) {
 float yPos = (intro.Length * 0) + ((i * 20) + off);
 float val = Mathf.Sin( (yPos + (originalCenter.y)) / originalSize.y  * 180 * Mathf.Deg2Rad);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 [ExecuteInEditMode]
 [System.Serializable]
-public class MainMenuScript : MonoBehaviour {
+public class Main_Menu : MonoBehaviour {
 
 	public GUISkin gSkin;
 	public Texture2D backdrop;

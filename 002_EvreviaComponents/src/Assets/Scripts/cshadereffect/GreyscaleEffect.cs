@@ -2,7 +2,7 @@ using UnityEngine;
 
 [ExecuteInEditMode()]
 [AddComponentMenu("Image Effects/Color Adjustments/Grayscale")]
-public class ZoneEffect : ImageEffectBase 
+public class GreyscaleEffect : ImageEffectBase 
 {
     public float centerX;
     public float centerY;
