@@ -49,10 +49,10 @@ GreyscaleEffect zone = camera.AddComponent<GreyscaleEffect>();
 (zone.shader, zone.centerX, zone.centerY, zone.radX, zone.radY) = (new Shader { name = "Hidden/ZoneGreyscale" }, 0.5f, 0.5f, 0.3f, 0.2f);
 GameObject[] scene = { platform, gate, PressureButton(platform, 2), PressureButton(gate, 0), hand, camera };
 
-GameObject PressureButton(GameObject toTrigger, float argh)
+GameObject PressureButton(GameObject toTrigger, float height)
 {
 	ButtonBehaviour b = new GameObject().AddComponent<ButtonBehaviour>();
-	(b.toTrigger, b.Teton, b.Triggerer, b.argh) = (toTrigger, new GameObject(), player, argh);
+	(b.toTrigger, b.Teton, b.Triggerer, b.argh) = (toTrigger, new GameObject(), player, height);
 	return b.gameObject;
 }
 

@@ -24,7 +24,7 @@ public class GateBehaviour : TriggerableBehaviour
         }
     }
 
-    public override void Trigger(bool on, float argh)
+    public override void Trigger(bool on, float height)
     {
         opening = on;
     }

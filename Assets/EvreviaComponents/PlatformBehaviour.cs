@@ -25,8 +25,8 @@ public class PlatformBehaviour : TriggerableBehaviour
         }
     }
 
-    public override void Trigger(bool on, float argh)
+    public override void Trigger(bool on, float height)
     {
-        targetHeight = (on) ? argh : baseHeight;
+        targetHeight = (on) ? height : baseHeight;
     }
 }

@@ -14,6 +14,6 @@ public abstract class TriggerableBehaviour : MonoBehaviour
         
     }
     
-    public virtual void Trigger(bool on, float argh)
+    public virtual void Trigger(bool on, float height)
     {}
 }
