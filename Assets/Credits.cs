@@ -77,7 +77,7 @@ public void OnGUI () {
     
 if (Event.current.type == EventType.Repaint) off  -= Time.deltaTime * speed;
  for (int i = 0; i < intro.Length; i++) {
-float yPos = (intro.Length * 0) + ((i * 20) + off);
+float yPos = (i * 20) + off;
 float val = Mathf.Sin( (yPos + (originalCenter.y)) / originalSize.y  * 180 * Mathf.Deg2Rad);
 
 GUI.color = new Color(0.5f, 0.7f, 1, val);
